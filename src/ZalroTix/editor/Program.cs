@@ -1,0 +1,51 @@
+using System;
+using System.Runtime.CompilerServices;
+using MPLATFORMLib;
+
+namespace editor
+{
+    internal class Program
+    {
+        static MPlaylistClass m_objPlaylist = new MPlaylistClass();
+        static MWriterClass m_objWriter = new MWriterClass();
+        static bool started = false;
+        static bool objectClosed = false;
+
+        static void OnEventSafe(string bsChannelID, string bsEventName, string bsEventParam, Object pEventObject)
+        {
+            if (bsEventName != "EOL")
+            {
+                return;
+            }
+
+            try
+            {
+                m_objWriter.ObjectClose();
+                started = false;
+                objectClosed = true;
+                Console.WriteLine("Percent=100");
+            }
+            catch { }
+
+        }
+
+        static double GetPercent()
+        {
+            if (objectClosed)
+            {
+                return 100;
+            }
+            int nItemsInList;
+            double dblTotalDuration;
+            m_objPlaylist.PlaylistGetCount(out nItemsInList, out dblTotalDuration);
+            if (nItemsInList > 0)
+            {
+                int iItem, iSegment;
+                double dblPosMS, dblPosTOS;
+                m_objPlaylist.PlaylistPosGet(out iItem, out iSegment, out dblPosMS, out dblPosTOS);
+                return ((dblPosTOS / dblTotalDuration) * 100.0);
+            }
+            return 0;
+        }
+    }
+}
