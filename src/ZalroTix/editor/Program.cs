@@ -47,5 +47,22 @@ namespace editor
             }
             return 0;
         }
+
+        static void Main(string[] args)
+        {
+            m_objPlaylist.OnEventSafe += OnEventSafe;
+            for (int i = 1; i < args.Length; i++)
+            {
+                m_objPlaylist.PlaylistAdd(args[i]);
+            }
+            m_objWriter.WriterNameSet(args[0]);
+            started = true;
+            m_objPlaylist.ObjectStart(m_objWriter);
+            while (started)
+            {
+                Console.WriteLine("Percent=" + (int)GetPercent());
+                Thread.Sleep(100);
+            }
+        }
     }
 }
